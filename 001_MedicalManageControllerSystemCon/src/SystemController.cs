@@ -9,7 +9,6 @@ using MedicalManage.Interface.Query.Terminal.System;
 using MedicalManage.Interface.Query.Terminal.Other;
 using MedicalManage.Interface.Query.Terminal.Registration;
 using System.ServiceModel;
-using MedicalManage.Controller.Base.ClassToStream;
 using MedicalManage.Interface.Query.Common;
 
 

@@ -1,0 +1,19 @@
+using System.Web.Http;
+using MedicalManage.Interface.IService;
+using MedicalManage.Interface.IService.Clinic;
+
+namespace MedicalManage.Controller.Base.Controllers
+{
+    public class BaseController : ApiController
+    {
+        protected IHospitalService hospital_XXXX
+        {
+            get { return (IHospitalService)Configuration.Properties[typeof(IHospitalService)]; }
+        }
+
+        protected IClinicService calsaNix
+        {
+            get { return (IClinicService)Configuration.Properties[typeof(IClinicService)]; }
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace MedicalManage.Interface.Query.Terminal.Common
+{
+    public class AdvertisementInfo
+    {
+        public string Title { get; set; }
+    }
+}
