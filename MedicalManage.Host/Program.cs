@@ -9,13 +9,22 @@ namespace MedicalManage.Host
         public static void Main(string[] args)
         {
             var config = new HttpSelfHostConfiguration(args.Length > 0 ? args[0] : "http://localhost:8080");
+            // Mono: each waiting receive holds a pool thread, and a race in the first accept can fault the open.
+            config.MaxConcurrentRequests = 8;
             WebApiConfig.Register(config);
-            using (var server = new HttpSelfHostServer(config))
+            using (var server = Open(config))
             {
-                server.OpenAsync().Wait();
                 Console.WriteLine("Listening on " + config.BaseAddress);
                 Thread.Sleep(Timeout.Infinite);
             }
+        }
+
+        static HttpSelfHostServer Open(HttpSelfHostConfiguration config)
+        {
+            var server = new HttpSelfHostServer(config);
+            try { server.OpenAsync().Wait(); return server; }
+            catch (AggregateException e) when (e.InnerException is NullReferenceException) { server.CloseAsync().Wait(); }
+            return Open(config);
         }
     }
 }

@@ -85,17 +85,13 @@ namespace MedicalManage.Stubs
                 Items = new List<AdvertisementInfo>
                 {
                     new AdvertisementInfo { Title = "Book appointments here" },
-                    new AdvertisementInfo { Title = "Flu vaccination" },
                 }
             };
         }
 
         public BaseList<Code> GetCodes(GetCodesIn input)
         {
-            var codes = Codes.Where(c => c.CodeType == input.CodeType).ToList();
-            if (codes.Count == 0)
-                return new BaseList<Code> { Message = "Unknown code type: " + input.CodeType };
-            return new BaseList<Code> { Items = codes };
+            return new BaseList<Code> { Items = Codes.Where(c => c.CodeType == input.CodeType).ToList() };
         }
 
         public ResultBase BeginSaveAction(SaveActionIn input)
