@@ -37,8 +37,8 @@ namespace MedicalManage.Controller.System.Controllers
         public GetKeyByCodeOutput GetKeyByCode(GetKeyByCodeInput input)
         {
             // These two locals are never read afterwards. The whole input is what gets passed on.
-            var deviceMac = input.TerminalMAC;
-            var terminalTypeCode = input.TerminalTypeCode;
+            var deviceMac = input?.TerminalMAC;
+            var terminalTypeCode = input?.TerminalTypeCode;
 
             var result = new GetKeyByCodeOutput();
             if (!ModelState.IsValid)

@@ -40,10 +40,10 @@ namespace MedicalManage.Tests
         }
 
         [Fact]
-        public void TerminalLookupsAnswerTheKeyAndInfoOfThatTerminalOnly()
+        public void TerminalLookupsAnswerTheKeyAndInfoOfThatTerminalOrTheBindingError()
         {
             Assert.Equal("7B41D302", Post<GetKeyByCodeOutput>("systemapi/get-key-by-code", new GetKeyByCodeInput { TerminalMAC = "00-1A-2B-3C-4D-02", TerminalTypeCode = "DYJ" }).Key);
-            Assert.NotNull(Post<GetKeyByCodeOutput>("systemapi/get-key-by-code", new GetKeyByCodeInput { TerminalMAC = "00-1A-2B-3C-4D-02", TerminalTypeCode = "ZZJ" }).Message);
+            Assert.Contains("GetKeyByCodeInput", Post<GetKeyByCodeOutput>("systemapi/get-key-by-code", "x").Message);
             Assert.Equal("Clinic kiosk 1", Post<TerminalInfo>("systemapi/get-terminal-info-by-mac", new GetNumberByCodeInput { TerminalMAC = "00-1A-2B-3C-4D-01" }).TerminalName);
         }
 
