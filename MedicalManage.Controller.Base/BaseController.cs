@@ -6,12 +6,12 @@ namespace MedicalManage.Controller.Base.Controllers
 {
     public class BaseController : ApiController
     {
-        protected IHospitalService hospital_XXXX
+        protected IHospitalService hospitalService
         {
             get { return (IHospitalService)Configuration.Properties[typeof(IHospitalService)]; }
         }
 
-        protected IClinicService calsaNix
+        protected IClinicService clinicService
         {
             get { return (IClinicService)Configuration.Properties[typeof(IClinicService)]; }
         }

@@ -1,4 +1,4 @@
-// Stand-in for the hospital side behind hospital_XXXX and calsaNix, a server that can't be had here.
+// Stand-in for the hospital side behind hospitalService and clinicService, a server that can't be had here.
 // It answers from the seed data below and from what earlier calls kept in memory.
 using System;
 using System.Collections.Generic;

@@ -9,7 +9,7 @@ namespace MedicalManage.Controller.Clinic.Controllers
 
     /// <summary>
     /// Every action follows the same order: check ModelState, return a readable Message on failure,
-    /// otherwise hand the input straight to calsaNix.
+    /// otherwise hand the input straight to clinicService.
     /// </summary>
     public class ClinicController : BaseController
     {
@@ -24,7 +24,7 @@ namespace MedicalManage.Controller.Clinic.Controllers
         {
             var outputValue = new BaseList<QueryClinicPayRecordListOut>();
             // When model binding or validation fails, the error text is returned in Message and
-            // the backing service is never called, so invalid input never reaches calsaNix.
+            // the backing service is never called, so invalid input never reaches clinicService.
             if (!ModelState.IsValid)
             {
                 outputValue.Message     = ValidationHelper.GetModelValidationErrMsg(ModelState);
@@ -32,8 +32,8 @@ namespace MedicalManage.Controller.Clinic.Controllers
             }
 
             // The fresh list is replaced by the service's own result, so on valid input any
-            // Message comes only from calsaNix; the empty instance serves the invalid path only.
-            outputValue = calsaNix.QueryClinicPayRecordList(input);
+            // Message comes only from clinicService; the empty instance serves the invalid path only.
+            outputValue = clinicService.QueryClinicPayRecordList(input);
             return outputValue;
         }
 
@@ -53,7 +53,7 @@ namespace MedicalManage.Controller.Clinic.Controllers
                 return outputValue;
             }
 
-            outputValue = calsaNix.QueryClinicPayRecordDetail(input);
+            outputValue = clinicService.QueryClinicPayRecordDetail(input);
             return outputValue;
         }
 
@@ -75,7 +75,7 @@ namespace MedicalManage.Controller.Clinic.Controllers
                 return outputValue;
             }
 
-            outputValue = calsaNix.UpdateClinicPayRecordPrintStatus(input);
+            outputValue = clinicService.UpdateClinicPayRecordPrintStatus(input);
             return outputValue;
         }
     }

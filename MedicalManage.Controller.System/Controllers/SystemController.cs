@@ -16,7 +16,7 @@ namespace MedicalManage.Controller.System.Controllers
 {
     /// <summary>
     /// Each action checks ModelState first and, on failure, returns a fresh output object whose
-    /// Message holds the validation errors. hospital_XXXX is called only when the input is valid,
+    /// Message holds the validation errors. hospitalService is called only when the input is valid,
     /// so invalid requests never reach it.
     /// </summary>
     public class SystemController : BaseController
@@ -25,7 +25,7 @@ namespace MedicalManage.Controller.System.Controllers
         [HttpPost]
         public ResultBase GenerateSN()
         {
-            ResultBase reutrnValue = hospital_XXXX.GenerateSN();
+            ResultBase reutrnValue = hospitalService.GenerateSN();
             // The "wx" prefix is added here, after the call, so every serial returned through this
             // endpoint carries it. If ReturnValue is null, the result is just "wx".
             reutrnValue.ReturnValue = "wx" + reutrnValue.ReturnValue;
@@ -47,7 +47,7 @@ namespace MedicalManage.Controller.System.Controllers
             }
             else
             {
-                result = hospital_XXXX.GetKeyByCode(input);
+                result = hospitalService.GetKeyByCode(input);
             }
 
             return result;
@@ -62,7 +62,7 @@ namespace MedicalManage.Controller.System.Controllers
             if (!ModelState.IsValid)
                 rtn.Message = ValidationHelper.GetModelValidationErrMsg(ModelState);
             else
-                rtn = hospital_XXXX.GetTerminalInfoByMac(input.TerminalMAC);
+                rtn = hospitalService.GetTerminalInfoByMac(input.TerminalMAC);
 
             return rtn;
         }
@@ -88,7 +88,7 @@ namespace MedicalManage.Controller.System.Controllers
             }
             else
             {
-                adlist = hospital_XXXX.GetAdertisementInfo();
+                adlist = hospitalService.GetAdertisementInfo();
             }
 
             return adlist;
@@ -111,7 +111,7 @@ namespace MedicalManage.Controller.System.Controllers
             }
             else
             {
-                codes = hospital_XXXX.GetCodes(input);
+                codes = hospitalService.GetCodes(input);
             }
 
             return codes;
@@ -138,7 +138,7 @@ namespace MedicalManage.Controller.System.Controllers
             }
             else
             {
-                result = hospital_XXXX.BeginSaveAction(input);
+                result = hospitalService.BeginSaveAction(input);
             }
 
             return result;
@@ -167,7 +167,7 @@ namespace MedicalManage.Controller.System.Controllers
             {
                 // Only the ID from the input is passed on, so any other fields of EndSaveActionIn
                 // have no effect on this call.
-                result = hospital_XXXX.EndSaveAction(input.ID);
+                result = hospitalService.EndSaveAction(input.ID);
             }
 
             return result;
@@ -182,7 +182,7 @@ namespace MedicalManage.Controller.System.Controllers
             if (!ModelState.IsValid)
                 result.Message = ValidationHelper.GetModelValidationErrMsg(ModelState);
             else
-                result = hospital_XXXX.UploadTerminalPower(input);
+                result = hospitalService.UploadTerminalPower(input);
 
             return result;
         }
@@ -199,7 +199,7 @@ namespace MedicalManage.Controller.System.Controllers
             }
             else
             {
-                result = hospital_XXXX.UploadExceptionDevice(input);
+                result = hospitalService.UploadExceptionDevice(input);
             }
 
             return result;
@@ -222,7 +222,7 @@ namespace MedicalManage.Controller.System.Controllers
             }
             else
             {
-                result = hospital_XXXX.LogPrintConsumableInfo(input);
+                result = hospitalService.LogPrintConsumableInfo(input);
             }
 
             return result;
@@ -245,7 +245,7 @@ namespace MedicalManage.Controller.System.Controllers
             }
             else
             {
-                result = hospital_XXXX.AddPrintResult(input);
+                result = hospitalService.AddPrintResult(input);
             }
 
             return result;
@@ -269,7 +269,7 @@ namespace MedicalManage.Controller.System.Controllers
             else
             {
                 // The query uses only PatientID and IdCardNo from the input.
-                result = hospital_XXXX.GetPrintResultList(input.PatientID, input.IdCardNo);
+                result = hospitalService.GetPrintResultList(input.PatientID, input.IdCardNo);
             }
 
             return result;
@@ -277,7 +277,7 @@ namespace MedicalManage.Controller.System.Controllers
         #region 公司与医院院间通信
 
         /// <summary>
-        /// Connectivity test. The result of hospital_XXXX.HelloWordTest is discarded, and a new
+        /// Connectivity test. The result of hospitalService.HelloWordTest is discarded, and a new
         /// default ResultBase is always returned. The response therefore shows only that the call
         /// returned; if the call throws, no result is returned.
         /// </summary>
@@ -286,7 +286,7 @@ namespace MedicalManage.Controller.System.Controllers
         //测试协议是否成功
         public ResultBase HelloWordTest()
         {
-            hospital_XXXX.HelloWordTest();
+            hospitalService.HelloWordTest();
             return new ResultBase();
         }
         #endregion
