@@ -25,21 +25,17 @@ namespace MedicalManage.Controller.System.Controllers
         [HttpPost]
         public ResultBase GenerateSN()
         {
-            ResultBase reutrnValue = hospitalService.GenerateSN();
+            ResultBase returnValue = hospitalService.GenerateSN();
             // The "wx" prefix is added here, after the call, so every serial returned through this
             // endpoint carries it. If ReturnValue is null, the result is just "wx".
-            reutrnValue.ReturnValue = "wx" + reutrnValue.ReturnValue;
-            return reutrnValue;
+            returnValue.ReturnValue = "wx" + returnValue.ReturnValue;
+            return returnValue;
         }
 
         [ActionName("get-key-by-code")]
         [HttpPost]
         public GetKeyByCodeOutput GetKeyByCode(GetKeyByCodeInput input)
         {
-            // These two locals are never read afterwards. The whole input is what gets passed on.
-            var deviceMac = input?.TerminalMAC;
-            var terminalTypeCode = input?.TerminalTypeCode;
-
             var result = new GetKeyByCodeOutput();
             if (!ModelState.IsValid)
             {
@@ -73,7 +69,7 @@ namespace MedicalManage.Controller.System.Controllers
         /// </summary>
         [ActionName("get-adertisement-info")]
         [Obsolete]
-        [ServiceKnownType((typeof(AdvertisementInfo)))]
+        [ServiceKnownType(typeof(AdvertisementInfo))]
         [HttpPost]
         public BaseList<AdvertisementInfo> GetAdertisementInfo()
         {
