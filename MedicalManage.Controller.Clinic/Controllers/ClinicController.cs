@@ -27,7 +27,7 @@ namespace MedicalManage.Controller.Clinic.Controllers
             // the backing service is never called, so invalid input never reaches clinicService.
             if (!ModelState.IsValid)
             {
-                outputValue.Message     = ValidationHelper.GetModelValidationErrMsg(ModelState);
+                outputValue.Message = ValidationHelper.GetModelValidationErrMsg(ModelState);
                 return outputValue;
             }
 
